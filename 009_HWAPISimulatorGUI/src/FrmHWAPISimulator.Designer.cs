@@ -48,6 +48,7 @@ namespace HWAPI_SimulatorGUI
             this.nudFPGA_1 = new System.Windows.Forms.NumericUpDown();
             this.nudFPGA_2 = new System.Windows.Forms.NumericUpDown();
             this.btnScreenshot = new System.Windows.Forms.Button();
+            this.btnWifi = new System.Windows.Forms.Button();
             this.tCtrlOnglets = new System.Windows.Forms.TabControl();
             this.tPgMain = new System.Windows.Forms.TabPage();
             this.lblIOState = new System.Windows.Forms.Label();
@@ -283,6 +284,17 @@ namespace HWAPI_SimulatorGUI
             this.btnScreenshot.UseVisualStyleBackColor = true;
             this.btnScreenshot.Click += new System.EventHandler(this.btnScreenshot_Click);
             // 
+            // btnWifi
+            // 
+            this.btnWifi.Location = new System.Drawing.Point(320, 73);
+            this.btnWifi.Margin = new System.Windows.Forms.Padding(2);
+            this.btnWifi.Name = "btnWifi";
+            this.btnWifi.Size = new System.Drawing.Size(70, 33);
+            this.btnWifi.TabIndex = 48;
+            this.btnWifi.Text = "WIFI";
+            this.btnWifi.UseVisualStyleBackColor = true;
+            this.btnWifi.Click += new System.EventHandler(this.btnWifi_Click);
+            // 
             // tCtrlOnglets
             // 
             this.tCtrlOnglets.Controls.Add(this.tPgMain);
@@ -314,6 +326,7 @@ namespace HWAPI_SimulatorGUI
             this.tPgMain.Controls.Add(this.lbBatLvl);
             this.tPgMain.Controls.Add(this.lbPowerType);
             this.tPgMain.Controls.Add(this.btnScreenshot);
+            this.tPgMain.Controls.Add(this.btnWifi);
             this.tPgMain.ForeColor = System.Drawing.SystemColors.ControlText;
             this.tPgMain.Location = new System.Drawing.Point(4, 24);
             this.tPgMain.Margin = new System.Windows.Forms.Padding(2);
@@ -918,6 +931,7 @@ namespace HWAPI_SimulatorGUI
         private NumericUpDown nudFPGA_1;
         private NumericUpDown nudFPGA_2;
         private Button btnScreenshot;
+        private Button btnWifi;
         private TabControl tCtrlOnglets;
         private TabPage tPgMain;
         private TabPage tPgAdvanced;

@@ -85,7 +85,7 @@ public class GroupGenerator : IGroupGenerator
 
 	private Group[] BuildGroups(int nbTimeslot)
 	{
-		// Mapping groups that no settings group names leave trailing null slots in this array.
+		// Mapping groups that no settings group names leave trailing slots, which are not returned.
 		var groups = new Group[this.mappingGroup.Count];
 		var index = 0;
 		var offset = 0;
@@ -117,6 +117,6 @@ public class GroupGenerator : IGroupGenerator
 			}
 		}
 
-		return groups;
+		return groups[..index];
 	}
 }

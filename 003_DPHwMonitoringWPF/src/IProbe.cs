@@ -1,7 +1,5 @@
 using System.ComponentModel;
 
-using DataProviderAPI.NET;
-
 namespace DPHwMonitoringWPF {
     /// <summary>
     /// Raises PropertyChanged so bound views follow changes, such as Selected toggling.

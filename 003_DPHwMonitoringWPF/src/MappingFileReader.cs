@@ -77,9 +77,9 @@ public class MappingFileReader
 	private static SettingEntry CreateEntry(string line)
 	{
 		var tokens = line.Split(';');
-		if (tokens.Length < 5)
+		if (tokens.Length < 6)
 		{
-			throw new Exception($"Invalid line with {tokens.Length} tokens, expected at least 5.");
+			throw new Exception($"Invalid line with {tokens.Length} tokens, expected at least 6.");
 		}
 
 		var paramName = tokens[0].ToLower();
@@ -87,7 +87,6 @@ public class MappingFileReader
 		var offsetBits = byte.Parse(tokens[2]);
 		var groupName = tokens[3].ToLower();
 		var type = SettingTypeExtensions.FromString(tokens[4]);
-		// This reads a sixth token, although only five are checked for above.
 		var defaultValue = int.Parse(tokens[5]);
 
 		return new SettingEntry(paramName, nbBits, offsetBits, groupName, type, defaultValue);

@@ -153,7 +153,7 @@ internal class MappingManager
 		if (probe == null)
 			return null;
 		// Converts the raw period into a frequency: 100,000,000 divided by x.
-		probe.Formula = settingName == "sq_prf_value" ? "100. * 1000. * 1000. / x)" : probe.Formula;
+		probe.Formula = settingName == "sq_prf_value" ? "100. * 1000. * 1000. / x" : probe.Formula;
 		probe.Unit = settingName switch
 		{
 			"sq_prf_value" => "Hz",

@@ -31,7 +31,7 @@ public class Probe : ProbeBase
 	{
 		switch (this._source.eUnit)
 		{
-			case DPHwMonitoringApi.ProbeUnit_e.PROBE_UNIT_STRING:
+			case DPHwMonitoringApi.ProbeUnit_e.String:
 				this._source.tcStrValue = source.tcStrValue;
 				break;
 
@@ -56,14 +56,12 @@ public class Probe : ProbeBase
 	{
 		switch (this._source.eUnit)
 		{
-			case DPHwMonitoringApi.ProbeUnit_e.PROBE_UNIT_FLAG:
+			case DPHwMonitoringApi.ProbeUnit_e.Boolean:
 				// Any value that is not zero counts as true.
 				return !(System.Math.Abs(this._source.curValue - 0.0f) < float.Epsilon);
-			case DPHwMonitoringApi.ProbeUnit_e.PROBE_UNIT_STRING:
+			case DPHwMonitoringApi.ProbeUnit_e.String:
 				return this._source.tcStrValue;
-			case DPHwMonitoringApi.ProbeUnit_e.PROBE_UNIT_BYTE:
-				return (long)this._source.curValue;
-			case DPHwMonitoringApi.ProbeUnit_e.PROBE_UNIT_BIT:
+			case DPHwMonitoringApi.ProbeUnit_e.Byte:
 				return (long)this._source.curValue;
 			default:
 				// Other units are returned as text with two decimals, not as numbers.

@@ -91,10 +91,10 @@ namespace DPHwMonitoringWPF
 			try
 			{
 				var value = 0;
-				// Reading starts only when the byte at GlobalOffsetInBytes + 4 exists; otherwise
-				// the value is 0, and bits past that point can still throw, which the catch turns
-				// into an invalid 0.
-				if (m.GlobalOffsetInBytes + 4 < settings.Length)
+				// Reading starts only when the 4-byte word at GlobalOffsetInBytes fits in the
+				// snapshot; otherwise the value is 0, and bits past that point can still throw,
+				// which the catch turns into an invalid 0.
+				if (m.GlobalOffsetInBytes + 4 <= settings.Length)
 				{
 					value = extractValue(
 						settings,

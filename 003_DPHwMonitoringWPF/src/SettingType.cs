@@ -1,5 +1,3 @@
-using MathParser;
-
 namespace DPHwMonitoringWPF
 {
     /// <summary>

@@ -133,11 +133,8 @@ namespace FlashUpdater
                         // followed by a comma; for example bytes 01 00 FF FF become "1,\r\n-1".
                         if (systemInfoId == DPAPI_SystemInfo.SystemInfoId.DPAPI_SYSTEMINFO_ID_Calibration && isCsv(fileDialog.FileName))
                         {
-                            // An odd trailing byte is dropped from the word count, but the
-                            // BlockCopy length still uses the full byte count, which then exceeds
-                            // the word array.
                             var words = new short[bytes.Length / 2];
-                            Buffer.BlockCopy(bytes, 0, words, 0, bytes.Length);
+                            Buffer.BlockCopy(bytes, 0, words, 0, words.Length * 2);
                             var content = string.Join(",\r\n", words);
                             File.WriteAllText(fileDialog.FileName, content);
                             MessageBox.Show(this, String.Format("Dump done: {0} line(s) copied", words.Length), "Eprom", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -254,7 +254,7 @@ namespace HWIdentificationEditor
             // splitContainerMain.Panel2
             // 
             this.splitContainerMain.Panel2.Controls.Add(this.panel2);
-            this.splitContainerMain.Size = new System.Drawing.Size(1087, 550);
+            this.splitContainerMain.Size = new System.Drawing.Size(877, 550);
             this.splitContainerMain.SplitterDistance = 540;
             this.splitContainerMain.SplitterWidth = 5;
             this.splitContainerMain.TabIndex = 8;

@@ -442,10 +442,18 @@ namespace HWIdentificationEditor {
                 // fitted they land in slots 0 and 1 and nCardCount ends at 2.
                 byte ic = item.nCardCount;
                 item.cards[ic].nType = product.Cards[c].CfgCard.Value;
-                // Only the numeric revision and serial are written for cards; free-format text is
-                // not copied into tcRevision or tcSN on this path.
-                item.cards[ic].nRevision = (byte)(product.Cards[c].CfgRevision.Value);
-                item.cards[ic].nSN = product.Cards[c].SN;
+                // Free-format cards write their text revision and serial; other cards write the
+                // numeric values, as ExportProductToCSV does.
+                if (product.Cards[c].CfgCard.FreeFormat)
+                {
+                    item.cards[ic].tcRevision = product.Cards[c].CfgRevision.Description;
+                    item.cards[ic].tcSN = product.Cards[c].FreeSN;
+                }
+                else
+                {
+                    item.cards[ic].nRevision = (byte)(product.Cards[c].CfgRevision.Value);
+                    item.cards[ic].nSN = product.Cards[c].SN;
+                }
                 ++item.nCardCount;
             }
             byte accessoryCount = (byte)(product.Accessories.Length);
@@ -520,14 +528,19 @@ namespace HWIdentificationEditor {
                     ++item.nCardCount;
                 }
             }
-            // Unlike the card loop, every configured accessory is exported, fitted or not, and
-            // each must therefore have a non-null CfgRevision or the loop throws.
-            item.nAccessoryCount = (byte)(product.Accessories.Length);
-            for (byte a = 0; a < item.nAccessoryCount; ++a)
+            // Accessories are packed as in SetProduct: those without a revision are not fitted
+            // and are skipped.
+            byte accessoryCount = (byte)(product.Accessories.Length);
+            item.nAccessoryCount = 0;
+            for (byte a = 0; a < accessoryCount; ++a)
             {
-                item.accessories[a].nType = product.Accessories[a].CfgAccessory.Value;
-                item.accessories[a].nRevision = product.Accessories[a].CfgRevision.Value;
-                item.accessories[a].nSN = product.Accessories[a].SN;
+                if (product.Accessories[a].CfgRevision == null)
+                    continue;
+                byte ia = item.nAccessoryCount;
+                item.accessories[ia].nType = product.Accessories[a].CfgAccessory.Value;
+                item.accessories[ia].nRevision = product.Accessories[a].CfgRevision.Value;
+                item.accessories[ia].nSN = product.Accessories[a].SN;
+                ++item.nAccessoryCount;
             }
             // The configuration handle is released in the finally block on every path, including
             // the early false returns.

@@ -15,7 +15,7 @@
 
 #define PATH_MAX_LEN 4096
 #define SETTINGS_SIZE_MAX 65536
-#define FRAME_PERIOD_US 10000
+#define FRAME_PERIOD_US 50000
 #define FOOTER_SIZE 8
 
 typedef struct
@@ -222,7 +222,6 @@ bool DP_RecoverDevice(void)
     if (initCount == 0)
         return false;
     resetAcquisition();
-    coderOn = timerOn = false;
     return true;
 }
 

@@ -6,6 +6,7 @@ using DataProviderAPI;
 using System.Runtime.InteropServices;
 using System.Linq;
 using System.Drawing;
+using FlashUpdater;
 
 namespace DataProviderApp.NET
 {
@@ -625,6 +626,10 @@ namespace DataProviderApp.NET
 
         private void mnuiRecoverDevice_Click(object sender, EventArgs e)
         {
+            if (!dp.RecoverDevice())
+            {
+                MessageBox.Show(this, "Failed !");
+            }
         }
 
         [DllImport("msvcrt.dll", EntryPoint = "memcpy")]
@@ -635,7 +640,7 @@ namespace DataProviderApp.NET
         /// </summary>
         private void input1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataProviderAPI.DPGEN2_FLAG_CODER flags = DPGEN2_FLAG_CODER.CODER_1;
+            uint flags = DPGEN2_FLAG_CODER.CODER_1;
             dp.ResetCoderValues(flags);
         }
 
@@ -644,7 +649,7 @@ namespace DataProviderApp.NET
         /// </summary>
         private void input2ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataProviderAPI.DPGEN2_FLAG_CODER flags = DPGEN2_FLAG_CODER.CODER_2;
+            uint flags = DPGEN2_FLAG_CODER.CODER_2;
             dp.ResetCoderValues(flags);
         }
 
@@ -653,7 +658,7 @@ namespace DataProviderApp.NET
         /// </summary>
         private void input3ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataProviderAPI.DPGEN2_FLAG_CODER flags = DPGEN2_FLAG_CODER.CODER_3;
+            uint flags = DPGEN2_FLAG_CODER.CODER_3;
             dp.ResetCoderValues(flags);
         }
 
@@ -662,7 +667,7 @@ namespace DataProviderApp.NET
         /// </summary>
         private void timeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataProviderAPI.DPGEN2_FLAG_CODER flags = DPGEN2_FLAG_CODER.CODER_TIME;
+            uint flags = DPGEN2_FLAG_CODER.CODER_TIME;
             dp.ResetCoderValues(flags);
         }
 
@@ -671,7 +676,7 @@ namespace DataProviderApp.NET
         /// </summary>
         private void triggerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataProviderAPI.DPGEN2_FLAG_CODER flags = DPGEN2_FLAG_CODER.CODER_TRIG;
+            uint flags = DPGEN2_FLAG_CODER.CODER_TRIG;
             dp.ResetCoderValues(flags);
         }
 

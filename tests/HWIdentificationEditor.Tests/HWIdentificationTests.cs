@@ -91,7 +91,7 @@ namespace HWIdentificationEditor.Tests
             Assert.True(hwId.ExportProductToCSV(read, csv));
             Assert.Equal(new[] {
                 "Item;Value;Name;Revision;SN",
-                "Product;2;GEK-DP2;Rev C;4242",
+                "Product;2;DP-GEN2;Rev C;4242",
                 "ProductionDate;2024-05-06 07:08:09",
                 "CalibrationDate;2024-06-01 10:00:00",
                 "Card;16;MAIN2;B2;FS-123",

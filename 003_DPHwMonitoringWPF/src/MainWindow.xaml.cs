@@ -43,7 +43,8 @@ namespace DPHwMonitoringWPF
 			{
 				// A missing or non-numeric first argument leaves the parent pid at -1, which
 				// disables the performance buttons and makes SendKeys do nothing.
-				Int32.TryParse(args[1], out _parentPid);
+				if (!Int32.TryParse(args[1], out _parentPid))
+					_parentPid = -1;
 			}
 
 			if (_parentPid == -1)

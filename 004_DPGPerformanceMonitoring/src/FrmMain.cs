@@ -167,7 +167,7 @@ public partial class FrmMain : Form
             data.FrameCountFW, 
             data.InterruptCountFW, 
             data.InterruptAckCountFW,
-            (uint)((double)data.FrameCountFW / data.InterruptCountFW * 10.0),
+            (data.InterruptCountFW == 0) ? 0u : (uint)((double)data.FrameCountFW / data.InterruptCountFW * 10.0),
             (data.InterruptCountFW < data.InterruptAckCountFW) ? 0u : (data.InterruptCountFW - data.InterruptAckCountFW)
         };
 

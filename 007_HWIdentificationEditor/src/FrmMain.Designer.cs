@@ -595,7 +595,7 @@ namespace HWIdentificationEditor
             // 
             // dtpCalibrationDate
             // 
-            this.dtpCalibrationDate.CustomFormat = "dddd ddMMMMyyyy  |  hh:mm";
+            this.dtpCalibrationDate.CustomFormat = "dddd ddMMMMyyyy  |  HH:mm";
             this.dtpCalibrationDate.Enabled = false;
             this.dtpCalibrationDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpCalibrationDate.Location = new System.Drawing.Point(133, 119);
@@ -630,7 +630,7 @@ namespace HWIdentificationEditor
             // 
             // dtpProductionDate
             // 
-            this.dtpProductionDate.CustomFormat = "dddd ddMMMMyyyy  |  hh:mm";
+            this.dtpProductionDate.CustomFormat = "dddd ddMMMMyyyy  |  HH:mm";
             this.dtpProductionDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpProductionDate.Location = new System.Drawing.Point(133, 62);
             this.dtpProductionDate.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);

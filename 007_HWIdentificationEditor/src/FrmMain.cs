@@ -48,8 +48,9 @@ namespace HWIdentificationEditor
             // and cfgProducts are set by the time the advanced tab check below runs.
             frmWait.ShowDialog(this);
 
-            // tab advanced visibility
-            if (!hwId.IsFreeRWDataAvailable())
+            // tab advanced visibility; after a failed start-up (hwId null, error shown by
+            // Worker_RunWorkerCompleted) the form closes in FrmMain_Shown
+            if (hwId != null && !hwId.IsFreeRWDataAvailable())
             {
                 tbcMain.TabPages.Remove(tbpAdvanced);
             }
@@ -74,11 +75,12 @@ namespace HWIdentificationEditor
         }
 
         /// <summary>
-        /// Releases the device access before the form closes; hwId is set to null afterwards.
+        /// Releases the device access, if start-up made one, before the form closes; hwId is set
+        /// to null afterwards.
         /// </summary>
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            hwId.Dispose();
+            hwId?.Dispose();
             hwId = null;
         }
 
@@ -253,6 +255,13 @@ namespace HWIdentificationEditor
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             frmWait.Close();
+
+            // Only the start-up worker lets an exception escape, e.g. when the identification
+            // library cannot be initialized.
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
             // At start-up currentProduct is still null here, so the layout shows the empty state
             // until the read started from FrmMain_Shown completes.
@@ -679,6 +688,12 @@ namespace HWIdentificationEditor
         /// </summary>
         private void FrmMain_Shown(object sender, EventArgs e)
         {
+            // without identification access the form can do nothing
+            if (hwId == null)
+            {
+                Close();
+                return;
+            }
             BasicRead();
         }
 

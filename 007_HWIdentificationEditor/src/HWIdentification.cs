@@ -231,14 +231,17 @@ namespace HWIdentificationEditor {
 
         /// <summary>
         /// Initialization must succeed before the cache is cleared; either failure throws so no
-        /// half-initialized object is returned.
+        /// half-initialized object is returned, and a failed clear terminates the library first.
         /// </summary>
         public HWIdentification()
         {
             if(!HWIdentification.HWId_Initialize())
                 throw new Exception("Can not initialize system !");
             if (!HWIdentification.HWId_ClearCache())
+            {
+                HWId_Terminate();
                 throw new Exception("Can not clear cache !");
+            }
         }
 
         /// <summary>
@@ -329,9 +332,15 @@ namespace HWIdentificationEditor {
             System.IntPtr ptrHWIdData = HWId_CreateHWIdData();
             _Product item = _Product.newInstance();
             if (!HWIdentification.HWId_ReadHWIdData(ptrHWIdData))
+            {
+                HWId_DeleteHwIdData(ptrHWIdData);
                 throw new Exception("Can not read HW Id Data !");
+            }
             if (!HWId_GetProduct(ptrHWIdData, ref item))
+            {
+                HWId_DeleteHwIdData(ptrHWIdData);
                 throw new Exception("Can not read product !");
+            }
             // Validity is read before the handle is deleted; the product is still built from the
             // stored bytes even when the data is reported invalid, and the flag is left for the
             // caller to act on.
@@ -411,8 +420,8 @@ namespace HWIdentificationEditor {
         }
 
         /// <summary>
-        /// Builds a fresh record from the edited product and writes it over the stored one; any
-        /// exception leaves the data handle undeleted.
+        /// Builds a fresh record from the edited product and writes it over the stored one; the data
+        /// handle is deleted on failure too.
         /// </summary>
         public void SetProduct(Product product)
         {
@@ -475,9 +484,15 @@ namespace HWIdentificationEditor {
             // record is replaced rather than edited field by field.
             System.IntPtr ptrHWIdData = HWId_CreateHWIdData();
             if(!HWIdentification.HWId_SetProduct(ptrHWIdData, ref item))
+            {
+                HWId_DeleteHwIdData(ptrHWIdData);
                 throw new Exception("Can not read product !");
+            }
             if(!HWIdentification.HWId_WriteHWIdData(ptrHWIdData))
+            {
+                HWId_DeleteHwIdData(ptrHWIdData);
                 throw new Exception("Can not write HW Id Data !");
+            }
             HWId_DeleteHwIdData(ptrHWIdData);
         }
 
@@ -718,7 +733,8 @@ namespace HWIdentificationEditor {
                 // or failed.
                 HWIdentification.HWId_DeleteHwIdCfgData(ptrHWIdCfgData);
             }
-            return new CfgProducts(products);
+            // A failed enumeration returns null, as a missing configuration handle does.
+            return products == null ? null : new CfgProducts(products);
         }
     }
 }

@@ -107,6 +107,24 @@ namespace DataProviderApp.Tests
             Assert.Equal(valid, isValid);
         }
 
+        // Start with a settings file that is not there: the read fails before the buttons
+        // switch, so the form stays ready to start.
+        [Fact]
+        public void StartWithoutSettingsFile_LeavesFormReadyToStart()
+        {
+            using (var home = new HalHome())
+            using (var form = new frmMain())
+            {
+                Call(form, "btnInitialize_Click");
+                ((TextBox)Field(form, "tbHALSettings")).Text = Path.Combine(home.Folder, "missing.bin");
+
+                Assert.ThrowsAny<Exception>(() => Call(form, "btnStartAcq_Click"));
+                Assert.True(((Button)Field(form, "btnStartAcq")).Enabled);
+                Assert.False(((Button)Field(form, "btnStopAcq")).Enabled);
+                Call(form, "btnTerminate_Click");
+            }
+        }
+
         // Reset coder > Input 1 while paused with the fifo read out: the next frame in the grid
         // has coder 1 back at its first step and coder 2 still running.
         [Fact]

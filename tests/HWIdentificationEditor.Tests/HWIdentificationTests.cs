@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace HWIdentificationEditor.Tests
@@ -147,6 +148,28 @@ namespace HWIdentificationEditor.Tests
             Environment.SetEnvironmentVariable("GEK_HAL_HOME", Path.Combine(home, "missing"));
 
             Assert.Throws<Exception>(() => new HWIdentification());
+        }
+
+        // The program's start with that failure: an error box, then the form closes.
+        [Fact]
+        public void Start_WithoutHalHomeFolder_ShowsErrorAndCloses()
+        {
+            Environment.SetEnvironmentVariable("GEK_HAL_HOME", Path.Combine(home, "missing"));
+            int errors = 0;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Error").ToArray())
+                {
+                    ++errors;
+                    box.Close();
+                }
+            };
+            timer.Start();
+
+            Application.Run(new FrmMain());
+            timer.Dispose();
+            Assert.Equal(1, errors);
         }
     }
 

@@ -403,10 +403,11 @@ namespace DataProviderAPI
                 throw new Exception("Failed to initialize DataProviderAPI");
             }
 
-            // A failure here leaves the library initialized but not terminated, because the
-            // exception escapes the constructor before Dispose can run.
+            // A failure here terminates the library again, because the exception escapes the
+            // constructor before Dispose can run.
             if (!DPAPI.DP_OpenSession())
             {
+                DPAPI.DP_Terminate();
                 throw new Exception("Failed to open session DataProviderAPI");
             }
 

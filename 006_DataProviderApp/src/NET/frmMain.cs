@@ -205,6 +205,10 @@ namespace DataProviderApp.NET
         /// </summary>
         private unsafe void btnStartAcq_Click(object sender, EventArgs e)
         {
+            // Retrieve frame size from bin file; read first, so that a missing file leaves the
+            // buttons as they were
+            byte[] HALSettings = GetHALSettings(tbHALSettings.Text);
+
             btnStartAcq.Enabled = false;
             btnStopAcq.Enabled = true;
             pnlDPInitialized.Enabled = true;
@@ -213,9 +217,6 @@ namespace DataProviderApp.NET
             btnTerminate.Enabled = false;
             cboCurrentFW.Enabled = false;
             mnuiRecoverDevice.Enabled = false;
-
-            // Retrieve frame size from bin file
-            byte[] HALSettings = GetHALSettings(tbHALSettings.Text);
 
             fixed (byte* bin = HALSettings)
             {

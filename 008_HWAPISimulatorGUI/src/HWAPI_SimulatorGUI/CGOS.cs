@@ -75,7 +75,7 @@ namespace HWAPI_SimulatorGUI
 
         /// <summary>
         /// Initialization must come before CgosBoardOpen. If the open fails, the library has
-        /// already been initialized and is not uninitialized here.
+        /// already been initialized and is uninitialized again before the exception.
         /// </summary>
         public CGOS()
         {
@@ -88,6 +88,7 @@ namespace HWAPI_SimulatorGUI
             // handle into hCgos.
             if (CGOS.CgosBoardOpen(CGOS.CGOS_BOARD_CLASS_CPU, 0, CGOS.CGOS_BOARD_OPEN_FLAGS_DEFAULT, ref this.hCgos) == 0)
             {
+                CgosLibUninitialize();
                 throw new System.Exception("open failed!");
             }
         }
